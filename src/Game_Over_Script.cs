@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Game_Over_Script : MonoBehaviour {
+	public Text levelText,timeValue;
+	private float screenWidth=Screen.width;
+	private float screenHeight=Screen.height;
+	private float propostionalValue=0.03f;
+	// Use this for initialization
+	void Start () {
+		setFontSize();
+		
+		setValue();
+	}
+
+	public void setFontSize()
+	{
+		levelText.fontSize=(int)(screenWidth*propostionalValue);
+		timeValue.fontSize=(int)(screenWidth*propostionalValue);
+	}
+
+	private void setValue(){
+		timeValue.text="Score 0";
+		levelText.text="Level "+StaticVariables.levelNo;
+	}
+	
+	
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
