@@ -70,6 +70,7 @@ public class Level_Script : MonoBehaviour
 			Time.timeScale = 0f;
 			StaticVariables.pusDialog = true;
 			StaticVariables.isPause = true;
+			AdManager.adScript.bannerView.Show();
 		}
 	}
 	
