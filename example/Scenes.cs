@@ -285,6 +285,7 @@ public static class Scenes
         var bike = Make("bike", root, -18f, -2f);
         bike.AddComponent<SpriteRenderer>().sprite = Picture("bike");
         bike.AddComponent<Rigidbody2D>();
+        bike.AddComponent<Bike_Script>();
         var tire = Make("front tire", bike, 1f, -0.3f);
         Box(tire, 0.6f, 0.6f, true);
         tire.AddComponent<AudioSource>();

@@ -32,4 +32,49 @@ public class LevelTests : GameTest
         Run("click 1216 648", "press Menu", "wait 0.1");
         Assert.NotNull(Find("Main dialog"));
     }
+
+    [Fact]
+    public void ContinueStartsTheNextLevelTwoSecondsLater()
+    {
+        StartLevel();
+        Finish();
+        Run("press Continue", "wait 1.9");
+        Assert.Null(Find("Level2(Clone)"));
+        Run("wait 0.2");
+        Assert.Equal("2", Text("level", "hud"));
+    }
+
+    [Fact]
+    public void AfterLevelThirtyTheComingSoonDialogOpensTheInGameMenu()
+    {
+        PlayerPrefs.SetString("Level", string.Join(",", Enumerable.Range(1, 30)));
+        Restart(keepProgress: true);
+        Run("press Race", "wait 0.1");
+        InGameMenu();
+        Run("click 640 216", "wait 0.1");
+        Assert.NotNull(Find("ExidDialog(Clone)"));
+        Run("click 768 108", "click 640 504", "wait 0.1");
+        Assert.Null(Find("ExidDialog(Clone)"));
+        Assert.Null(Find("MainMenu(Clone)"));
+        Assert.NotNull(Find("LevelSelection(Clone)"));
+        InGameMenu();
+        Run("click 640 360", "wait 0.1");
+        Assert.NotNull(Find("BikeSelection(Clone)"));
+        Run("key Escape", "press Race", "wait 0.1");
+        InGameMenu();
+        Run("click 640 216", "click 512 108");
+        Assert.True(Engine.quit);
+    }
+
+    /// <summary>From the level selection: level 30 finished, Continue, the coming-soon dialog's menu button.</summary>
+    static void InGameMenu()
+    {
+        for (int page = 1; page <= 5; page++) Run("click 1216 72", "wait 0.6");
+        Run("click 1152 360", "click 640 360", "wait 0.5");
+        Finish();
+        Run("press Continue", "wait 2.1");
+        Assert.NotNull(Find("ComingSoon Dialog(Clone)"));
+        Run("click 640 288", "wait 0.1");
+        Assert.NotNull(Find("MainMenu(Clone)"));
+    }
 }
