@@ -87,6 +87,7 @@ public class Select_Bike_ : MonoBehaviour
 				if (Input.GetTouch(0).phase == TouchPhase.Ended)
 				{
 					this.endPos = Input.GetTouch(0).position.x;
+					this.swipe();
 				}
 			}
 		}
@@ -99,6 +100,7 @@ public class Select_Bike_ : MonoBehaviour
 			if (Input.GetMouseButtonUp(0))
 			{
 				this.endPos = Input.mousePosition.x;
+				this.swipe();
 			}
 		}
 		if (Select_Bike_.front)
@@ -121,6 +123,18 @@ public class Select_Bike_ : MonoBehaviour
 		}
 	}
 	
+	private void swipe()
+	{
+		if (this.endPos < this.startPos)
+		{
+			this.moveRight();
+		}
+		else if (this.endPos > this.startPos)
+		{
+			this.moveLeft();
+		}
+	}
+
 	private void setBikeScale(float value)
 	{
 		Select_Bike_.xScale0 += value;
