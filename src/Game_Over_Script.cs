@@ -7,7 +7,7 @@ public class Game_Over_Script : MonoBehaviour {
 	private float screenHeight=Screen.height;
 	private float propostionalValue=0.03f;
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		setFontSize();
 		
 		setValue();

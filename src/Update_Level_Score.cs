@@ -18,7 +18,7 @@ public class Update_Level_Score : MonoBehaviour {
 	private float screenHeight = Screen.height ; 
 	private float propostionalValue = .03f;
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		setValue();
 		saveLevel();
 	}
