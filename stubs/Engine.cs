@@ -41,10 +41,10 @@ namespace UnityEngine
             if (obj != null) Engine.doomed.Add(obj);
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Object =>
-            Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToArray();
+        public static T[] FindObjectsOfType<T>() where T : Object => Active<T>().ToArray();
+        public static T FindObjectOfType<T>() where T : Object => Active<T>().FirstOrDefault();
 
-        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+        static IEnumerable<T> Active<T>() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>();
     }
 
     public sealed class GameObject : Object
