@@ -69,5 +69,8 @@ public abstract class GameTest : IDisposable
     protected static string[] Trophies(int level) =>
         Find("level" + level).transform.Cast<Transform>().Where(t => t.name == "trophy").Select(t => Texture(t.gameObject)).ToArray();
 
+    /// <summary>The level-complete panel's three trophies.</summary>
+    protected static string[] PanelTrophies() => new[] { "trophy1", "trophy2", "trophy3" }.Select(name => Texture(Find(name))).ToArray();
+
     protected static readonly string[] on = { "trophy on", "trophy on", "trophy on" };
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 
 public class PanelTests : GameTest
@@ -30,11 +29,11 @@ public class PanelTests : GameTest
         Run("down 1000 300", "wait 4", "up 1000 300");
         StaticVariables.second = 30;
         Run("wait 2");
-        Assert.Equal(new[] { "trophy on", "trophy on", "trophy off" }, new[] { "trophy1", "trophy2", "trophy3" }.Select(name => Texture(Find(name))));
+        Assert.Equal(new[] { "trophy on", "trophy on", "trophy off" }, PanelTrophies());
         Run("press Replay", "wait 2.5", "down 1000 300", "wait 4", "up 1000 300");
         StaticVariables.bounceCounter = 3;
         Run("wait 2");
-        Assert.Equal(new[] { "trophy on", "trophy off", "trophy off" }, new[] { "trophy1", "trophy2", "trophy3" }.Select(name => Texture(Find(name))));
+        Assert.Equal(new[] { "trophy on", "trophy off", "trophy off" }, PanelTrophies());
         Assert.Equal("300", Text("coin bonus"));
         Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt("1"));
     }

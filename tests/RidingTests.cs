@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -32,7 +31,7 @@ public class RidingTests : GameTest
         Assert.Equal(1000 - StaticVariables.second, int.Parse(Text("time score")));
         Assert.Equal("1300", Text("coin bonus"));
         Assert.Equal(2300 - StaticVariables.second, int.Parse(Text("total")));
-        Assert.Equal(on, new[] { "trophy1", "trophy2", "trophy3" }.Select(name => Texture(Find(name))));
+        Assert.Equal(on, PanelTrophies());
         Run("press Menu", "wait 0.1", "press Race", "wait 0.1");
         Assert.Equal("2", Find("number", "level2").GetComponent<GUIText>().text);
         Assert.Null(Find("lock", "level2"));
