@@ -70,7 +70,6 @@ public class Level_Script : MonoBehaviour
 			Time.timeScale = 0f;
 			StaticVariables.pusDialog = true;
 			StaticVariables.isPause = true;
-			AdManager.adScript.bannerView.Show();
 		}
 	}
 	

@@ -14,11 +14,9 @@ public class LevelTests : GameTest
         Run("press Resume", "wait 0.1");
         Assert.Equal(1f, Time.timeScale);
         Assert.Null(Find("Pause"));
-        TakeOutput();
         Run("key Escape", "wait 0.1");
         Assert.Equal(0f, Time.timeScale);
         Assert.NotNull(Find("Pause"));
-        Assert.Contains("banner shown", TakeOutput());
     }
 
     [Fact]
