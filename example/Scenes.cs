@@ -4,12 +4,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>A uGUI button: pressing it calls its onClick.</summary>
-public class Button : Component
-{
-    public System.Action onClick;
-}
-
 public static class Scenes
 {
     /// <summary>Registers the scenes and prefabs, then loads scene 0, as the game's start.</summary>

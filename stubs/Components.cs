@@ -117,4 +117,10 @@ namespace UnityEngine.UI
         public string text = "";
         public int fontSize;
     }
+
+    /// <summary>A uGUI button: pressing it calls its onClick.</summary>
+    public class Button : Component
+    {
+        public Action onClick;
+    }
 }
