@@ -362,14 +362,14 @@ namespace UnityEngine
             foreach (Rigidbody2D body in live.OfType<Rigidbody2D>())
                 body.transform.position += (Vector3)body.velocity * step;
             List<Collider2D> colliders = live.OfType<Collider2D>().ToList();
+            List<Rigidbody2D> bodies = colliders.Select(c => c.attachedRigidbody).ToList();
             var overlapping = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    Rigidbody2D bodyA = a.attachedRigidbody, bodyB = b.attachedRigidbody;
-                    if (bodyA == bodyB || !(a.isTrigger || b.isTrigger) || !a.Overlaps(b)) continue;
+                    if (bodies[i] == bodies[j] || !(a.isTrigger || b.isTrigger) || !a.Overlaps(b)) continue;
                     overlapping.Add((a, b));
                     if (touching.Contains((a, b))) continue;
                     a.gameObject.SendMessage("OnTriggerEnter2D", b);
