@@ -91,7 +91,7 @@ public static class Program
     {
         if (!t.gameObject.activeSelf) return;
         var line = new StringBuilder($"{indent}{t.name} ({t.position.x:0.##}, {t.position.y:0.##})");
-        string text = t.GetComponent<UnityEngine.UI.Text>()?.text ?? t.GetComponent<GUIText>()?.text;
+        string text = t.GetComponent<Text>()?.text ?? t.GetComponent<GUIText>()?.text;
         if (text != null) line.Append($" text=\"{text}\"");
         if (t.GetComponent<GUITexture>()?.texture != null) line.Append(" texture=" + t.GetComponent<GUITexture>().texture.name);
         if (t.GetComponent<SpriteRenderer>()?.sprite != null) line.Append(" sprite=" + t.GetComponent<SpriteRenderer>().sprite.name);
