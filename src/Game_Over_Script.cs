@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 public class Game_Over_Script : MonoBehaviour {
 	public Text levelText,timeValue;
-	private float screenWidth=Screen.width;
-	private float screenHeight=Screen.height;
+	private float screenWidth;
+	private float screenHeight;
 	private float propostionalValue=0.03f;
 	// Use this for initialization
 	void OnEnable () {
@@ -15,6 +15,8 @@ public class Game_Over_Script : MonoBehaviour {
 
 	public void setFontSize()
 	{
+		screenWidth=Screen.width;
+		screenHeight=Screen.height;
 		levelText.fontSize=(int)(screenWidth*propostionalValue);
 		timeValue.fontSize=(int)(screenWidth*propostionalValue);
 	}

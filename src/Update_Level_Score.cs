@@ -14,11 +14,13 @@ public class Update_Level_Score : MonoBehaviour {
 	public GUITexture trofi2;
 	public GUITexture trofi3;
 
-	private float screenWidth =  Screen.width ;
-	private float screenHeight = Screen.height ; 
+	private float screenWidth;
+	private float screenHeight;
 	private float propostionalValue = .03f;
 	// Use this for initialization
 	void OnEnable () {
+		screenWidth = Screen.width;
+		screenHeight = Screen.height;
 		setValue();
 		saveLevel();
 	}

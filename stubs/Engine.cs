@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -83,7 +84,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T();
+            var component = (T)Engine.Create(typeof(T));
             Attach(component);
             if (component is MonoBehaviour behaviour && activeInHierarchy) Engine.Wake(behaviour);
             return component;
@@ -176,7 +177,7 @@ namespace UnityEngine
         internal static List<Timer> timers = new List<Timer>();
         internal static double now, fixedTime;
         internal static float delta;
-        internal static bool inFixedStep, loading;
+        internal static bool inFixedStep, loading, constructing;
         internal static int frame, sceneToLoad = -1;
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -243,6 +244,18 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>A new component as Unity makes one: an exception in its constructor or field
+        /// initializers is logged, and the component keeps the fields set before it.</summary>
+        internal static Component Create(Type type)
+        {
+            var component = (Component)RuntimeHelpers.GetUninitializedObject(type);
+            constructing = true;
+            try { type.GetConstructor(Type.EmptyTypes).Invoke(component, null); }
+            catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }
+            finally { constructing = false; }
+            return component;
+        }
+
         static GameObject Copy(GameObject original, Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(original.name) { tag = original.tag, active = original.active };
@@ -254,7 +267,7 @@ namespace UnityEngine
             copy.transform.rotation = original.transform.rotation;
             foreach (Component component in original.components.Where(c => !(c is Transform)))
             {
-                var clone = (Component)Activator.CreateInstance(component.GetType());
+                Component clone = Create(component.GetType());
                 foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                     field.SetValue(clone, field.GetValue(component));
                 copy.Attach(clone);

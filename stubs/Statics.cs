@@ -48,8 +48,14 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 1280, height = 720;
+        public static int width => Size(1280);
+        public static int height => Size(720);
         public static ScreenOrientation orientation;
+
+        /// <summary>As in Unity, a script's constructor or field initializer may not ask for the screen's size.</summary>
+        static int Size(int pixels) => Engine.constructing
+            ? throw new InvalidOperationException("Screen is not allowed to be called from a MonoBehaviour constructor or field initializer")
+            : pixels;
     }
 
     public static class Application

@@ -48,5 +48,6 @@ public class RidingTests : GameTest
         Assert.Null(Find("Level failed"));
         Run("wait 0.4");
         Assert.Equal("Level 1", Text("level", "Level failed"));
+        Assert.Equal(38, Find("level", "Level failed").GetComponent<UnityEngine.UI.Text>().fontSize);
     }
 }
