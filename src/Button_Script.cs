@@ -75,6 +75,11 @@ public class Button_Script : MonoBehaviour
 
     private void checkHitImage(Vector2 position, Texture image)
     {
+        if (GetComponent<GUITexture>() == null)
+        {
+            return;
+        }
+
         if (GetComponent<GUITexture>().HitTest(position))
         {
             GetComponent<GUITexture>().texture = image;

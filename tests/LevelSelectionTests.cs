@@ -33,6 +33,19 @@ public class LevelSelectionTests : GameTest
     }
 
     [Fact]
+    public void OnAPhoneATapOnATileOpensTheHelpScreen()
+    {
+        Application.platform = RuntimePlatform.Android;
+        Run("press Race", "wait 0.1");
+        foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
+        {
+            Input.touches = new[] { new Touch { position = new Vector2(128, 360), phase = phase } };
+            Run("wait 0.02");
+        }
+        Assert.NotNull(Find("Helpdialog(Clone)"));
+    }
+
+    [Fact]
     public void EscapeOnTheHelpScreenGoesBackToTheLevelSelection()
     {
         Run("press Race", "wait 0.1", "click 128 360", "wait 0.1");
