@@ -166,11 +166,11 @@ public class Button_Script : MonoBehaviour
             if (check == "pause")
             {
                 StaticVariables.pusDialog = true;
-                StaticVariables.isPause = true;
                 if (!StaticVariables.isPause)
                 {
                     GetComponent<AudioSource>().Play();
                 }
+                StaticVariables.isPause = true;
                 PauseScene();
                 AdManager.adScript.bannerView.Show();
                 AdManager.showAdMobAd();
