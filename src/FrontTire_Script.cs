@@ -113,7 +113,10 @@ public class FrontTire_Script : MonoBehaviour {
         yield return new WaitForSeconds(2);
         Destroy(level);
         StaticVariables.isLevelFail = true;
-        uAd.showUnityAd();
+        if (uAd != null)
+        {
+            uAd.showUnityAd();
+        }
 
 
     }
