@@ -1,9 +1,10 @@
 /*
  * Moves a menu strip one page left or right per tap. The script sits on a button whose GameObject
- * name, "next" or "back", sets the direction. Releasing over the button's GUITexture changes the
- * shared page index and starts scrolling. Each Update then slides scrollObject 0.04 units until it
- * passes that page's stop in farwasd or backward. Because index and type are static, the next and
- * back buttons share one page count and the name of the last button released.
+ * name, "next" or "back", sets the direction. Releasing over the button's GUITexture while the
+ * strip stands still changes the shared page index and starts scrolling. Each Update then slides
+ * scrollObject 0.04 units until it passes that page's stop in farwasd or backward. Because index
+ * and type are static, the next and back buttons share one page count and the name of the last
+ * button released.
  */
 using System;
 using System.Collections;
@@ -19,7 +20,7 @@ public class ScrollScript : MonoBehaviour {
 	public static int index;
 	private bool isScroll;
 	float maxScroll = -0.06f;
-	bool inAnimationEnd = true;
+	static bool inAnimationEnd = true;
 	
 	ArrayList farwasd = new ArrayList();
 	ArrayList backward = new ArrayList();
@@ -29,6 +30,7 @@ public class ScrollScript : MonoBehaviour {
 	void Start () {
 	
 		index = 0;
+		inAnimationEnd = true;
 		type = this.gameObject.name;
 		setPathInArray();
 	}
@@ -103,6 +105,7 @@ public class ScrollScript : MonoBehaviour {
 				type = this.gameObject.name;
 				setIndex(type);
 				isScroll = true;
+				inAnimationEnd = false;
 			}
 		}
 	}
@@ -134,6 +137,7 @@ public class ScrollScript : MonoBehaviour {
 				
 			}else{
 				isScroll = false;
+				inAnimationEnd = true;
 			}
 		}
 		if(type.Equals("back")){
@@ -146,6 +150,7 @@ public class ScrollScript : MonoBehaviour {
 
 			}else{
 				isScroll = false;
+				inAnimationEnd = true;
 			}
 		}
 		
