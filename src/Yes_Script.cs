@@ -29,7 +29,7 @@ public class Yes_Script : MonoBehaviour {
 				}
 				
 				if( Input.GetTouch(0).phase == TouchPhase.Ended) { 
-					checkHitImage(Input.GetTouch(0).position,press);
+					checkHitImage(Input.GetTouch(0).position,normal);
 					applyLogic(Input.GetTouch(0).position);
 				}
 			}
