@@ -38,6 +38,7 @@ public class Selection_Button_click : MonoBehaviour
 				}
 				if (Input.GetTouch(0).phase == TouchPhase.Ended)
 				{
+					this.playOnce = false;
 					this.applyLogic(Input.GetTouch(0).position, "up");
 					this.checkHitImage(Input.GetTouch(0).position, this.normal);
 				}
