@@ -19,7 +19,7 @@ public class SnowFalling : MonoBehaviour {
 			if(snow1.transform.position.y > -11.0f){
 				snow1.transform.position = new Vector3(snow1.transform.position.x,snow1.transform.position.y - snow1MovingSpeed,snow1.transform.position.z);
 			}else{
-				snow1.transform.position = new Vector3(snow1.transform.position.x,localpos1,snow2.transform.position.z);
+				snow1.transform.position = new Vector3(snow1.transform.position.x,localpos1,snow1.transform.position.z);
 			}
 			
 			if(snow3.transform.position.y > -11.0f){
