@@ -2,7 +2,7 @@
  * Moves a menu strip one page left or right per tap. The script sits on a button whose GameObject
  * name, "next" or "back", sets the direction. Releasing over the button's GUITexture while the
  * strip stands still changes the shared page index and starts scrolling. Each Update then slides
- * scrollObject 0.04 units until it passes that page's stop in farwasd or backward. Because index
+ * scrollObject 0.04 units until it passes that page's stop in forward or backward. Because index
  * and type are static, the next and back buttons share one page count and the name of the last
  * button released.
  */
@@ -22,7 +22,7 @@ public class ScrollScript : MonoBehaviour {
 	float maxScroll = -0.06f;
 	static bool inAnimationEnd = true;
 	
-	ArrayList farwasd = new ArrayList();
+	ArrayList forward = new ArrayList();
 	ArrayList backward = new ArrayList();
 	
 	RuntimePlatform platform = Application.platform;
@@ -43,12 +43,12 @@ public class ScrollScript : MonoBehaviour {
 		
 		// Forward stop x positions for page index 0 to 5, so next can advance index no further
 		// than 5.
-		farwasd.Add(3.03);
-		farwasd.Add(2.05);
-		farwasd.Add(1.045);
-		farwasd.Add(0.02);
-		farwasd.Add(-0.98);
-		farwasd.Add(-1.9938205);
+		forward.Add(3.03);
+		forward.Add(2.05);
+		forward.Add(1.045);
+		forward.Add(0.02);
+		forward.Add(-0.98);
+		forward.Add(-1.9938205);
 		
 		backward.Add(3.03);
 		backward.Add(2.01);
@@ -114,7 +114,7 @@ public class ScrollScript : MonoBehaviour {
 			
 			// With six forward entries, pressing next at index 5 leaves the index unchanged, and
 			// the strip then scrolls only if x is still at or past that stop.
-			if((farwasd.Count-1) > index){
+			if((forward.Count-1) > index){
 				index++;				
 			}
 		}
@@ -131,7 +131,7 @@ public class ScrollScript : MonoBehaviour {
 			Camera.main.transform.GetChild(1).gameObject.SetActive(true);
 			// Example: at index 1 the strip moves left 0.04 per frame while x >= 2.05 and stops on
 			// the first frame after x drops below 2.05.
-			if(scrollObject.transform.position.x >= float.Parse(farwasd[index].ToString())){
+			if(scrollObject.transform.position.x >= float.Parse(forward[index].ToString())){
 				Vector3 v  = new Vector3(-0.04f,0,0);
 				scrollObject.transform.Translate(v);
 				
