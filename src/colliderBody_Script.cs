@@ -47,27 +47,27 @@ public class colliderBody_Script : MonoBehaviour {
 		body_down.GetComponent<Collider2D>().isTrigger = false;
 		arm.GetComponent<Collider2D>().isTrigger = false;
 				
-		HingeJoint2D[] qwe = arm.GetComponents<HingeJoint2D>();
-		if (qwe.Length > 1) {
-			Destroy (qwe [1]);
+		HingeJoint2D[] armJoints = arm.GetComponents<HingeJoint2D>();
+		if (armJoints.Length > 1) {
+			Destroy (armJoints [1]);
 		}
 	}
 	
 
 	void destroyJoints()
 	{
-		Component[] hf = hand.GetComponents<HingeJoint2D> ();
-		foreach(Component coin in hf)
-			Destroy (coin as HingeJoint2D);
+		HingeJoint2D[] handJoints = hand.GetComponents<HingeJoint2D> ();
+		foreach(HingeJoint2D joint in handJoints)
+			Destroy (joint);
 
-		Component[] tf = thai.GetComponents<HingeJoint2D> ();
-		if (tf.Length > 1) {
-			Destroy (tf [1] as HingeJoint2D);
+		HingeJoint2D[] thaiJoints = thai.GetComponents<HingeJoint2D> ();
+		if (thaiJoints.Length > 1) {
+			Destroy (thaiJoints [1]);
 		}
 
-		Component[] ff = foot.GetComponents<HingeJoint2D> ();
-		foreach(Component coin in ff)
-			Destroy (coin as HingeJoint2D);
+		HingeJoint2D[] footJoints = foot.GetComponents<HingeJoint2D> ();
+		foreach(HingeJoint2D joint in footJoints)
+			Destroy (joint);
 
 		disableCollider ();
 
