@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class CameraMover : MonoBehaviour {
 
-    private float f=0;
+    private float startY=0;
 	// Use this for initialization
 	void Start () {
-        f = transform.position.y;
+        startY = transform.position.y;
              AdManager.adScript.bannerView.Hide();
     }
 	
@@ -21,7 +21,7 @@ public class CameraMover : MonoBehaviour {
             if (StaticVariables.camFellowBody.position.x > -17.8f)
             {
                 float tempYPos = 0;
-                if (StaticVariables.camFellowBody.position.y > f)
+                if (StaticVariables.camFellowBody.position.y > startY)
                 {
                     tempYPos = StaticVariables.camFellowBody.position.y;
                 }
