@@ -37,7 +37,7 @@ public class Select_Bike_ : MonoBehaviour
 
 	public static float yScale0 = 1f;
 
-	private float[] array = new float[5];
+	private float[] bikePositions = new float[5];
 
 	private int scrollIndex = 20;
 
@@ -49,13 +49,13 @@ public class Select_Bike_ : MonoBehaviour
 		this.showSelectedBike();
 		this.resizeBike();
 		this.disableSnow();
-		Camera.main.transform.position = new Vector3(this.array[Select_Bike_.currentIndex], Camera.main.transform.position.y, Camera.main.transform.position.z);
+		Camera.main.transform.position = new Vector3(this.bikePositions[Select_Bike_.currentIndex], Camera.main.transform.position.y, Camera.main.transform.position.z);
 	}
 	
 	private void showSelectedBike()
 	{
 		Select_Bike_.currentIndex = this.getBike(StaticVariables.bikeKey);
-		Camera.main.transform.position = new Vector2(this.array[Select_Bike_.currentIndex], Camera.main.transform.position.y);
+		Camera.main.transform.position = new Vector2(this.bikePositions[Select_Bike_.currentIndex], Camera.main.transform.position.y);
 		this.saveBike(StaticVariables.bikeKey, Select_Bike_.currentIndex);
 	}
 	
@@ -105,7 +105,7 @@ public class Select_Bike_ : MonoBehaviour
 		}
 		if (Select_Bike_.front)
 		{
-			if (Camera.main.transform.position.x <= this.array[Select_Bike_.currentIndex])
+			if (Camera.main.transform.position.x <= this.bikePositions[Select_Bike_.currentIndex])
 			{
 				this.getBike(Select_Bike_.currentIndex);
 				this.setBikeScale(0.01f);
@@ -114,7 +114,7 @@ public class Select_Bike_ : MonoBehaviour
 		}
 		if (Select_Bike_.back)
 		{
-			if (Camera.main.transform.position.x >= this.array[Select_Bike_.currentIndex])
+			if (Camera.main.transform.position.x >= this.bikePositions[Select_Bike_.currentIndex])
 			{
 				this.getBike(Select_Bike_.currentIndex);
 				this.setBikeScale(0.01f);
@@ -248,10 +248,10 @@ public class Select_Bike_ : MonoBehaviour
 
 	private void addPointsInArray()
 	{
-		this.array[0] = -17.9f;
-		this.array[1] = -10.4f;
-		this.array[2] = -2.43f;
-		this.array[3] = 5.54f;
-		this.array[4] = 14.25f;
+		this.bikePositions[0] = -17.9f;
+		this.bikePositions[1] = -10.4f;
+		this.bikePositions[2] = -2.43f;
+		this.bikePositions[3] = 5.54f;
+		this.bikePositions[4] = 14.25f;
 	}
 }
