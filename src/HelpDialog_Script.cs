@@ -63,7 +63,7 @@ public class HelpDialog_Script : MonoBehaviour
 	
 	private void setBackgroundImage()
 	{
-		((GameObject)Camera.main.transform.GetChild(0).gameObject).GetComponent<SpriteRenderer>().sprite = Resources.Load("bg" + this.setBacground(), typeof(Sprite)) as Sprite;
+		Camera.main.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load("bg" + this.setBacground(), typeof(Sprite)) as Sprite;
 		if (StaticVariables.levelNo < 21)
 		{
 			Camera.main.transform.GetChild(1).gameObject.SetActive(false);
