@@ -74,9 +74,9 @@ public class Level_Selection_Script : MonoBehaviour
 
 	private void setCup(int currentLevel)
 	{
-		if (PlayerPrefs.GetInt(string.Concat(currentLevel, string.Empty)) != 0)
+		if (PlayerPrefs.GetInt(currentLevel + string.Empty) != 0)
 		{
-			if (PlayerPrefs.GetInt(string.Concat(currentLevel, string.Empty)) == 3)
+			if (PlayerPrefs.GetInt(currentLevel + string.Empty) == 3)
 			{
 				foreach (Transform child in base.transform)
 				{
@@ -86,7 +86,7 @@ public class Level_Selection_Script : MonoBehaviour
 					}
 				}
 			}
-			if (PlayerPrefs.GetInt(string.Concat(currentLevel, string.Empty)) == 2)
+			if (PlayerPrefs.GetInt(currentLevel + string.Empty) == 2)
 			{
 				this.index = 1;
 				foreach (Transform child in base.transform)
@@ -109,7 +109,7 @@ public class Level_Selection_Script : MonoBehaviour
 					}
 				}
 			}
-			if (PlayerPrefs.GetInt(string.Concat(currentLevel, string.Empty)) == 1)
+			if (PlayerPrefs.GetInt(currentLevel + string.Empty) == 1)
 			{
 				this.index = 1;
 				foreach (Transform child in base.transform)
@@ -144,10 +144,7 @@ public class Level_Selection_Script : MonoBehaviour
 			this.saveLevel(this.Key, "1");
 			savedLevels = this.level;
 		}
-		string[] levels = savedLevels.Split(new char[]
-		{
-			','
-		});
+		string[] levels = savedLevels.Split(',');
 		this.list = new ArrayList();
 		GameObject numberObject = null;
 		GameObject lockObject = null;
@@ -160,8 +157,8 @@ public class Level_Selection_Script : MonoBehaviour
 			if (child.transform.gameObject.name != "lock" && child.transform.gameObject.name != "trophy")
 			{
 				numberObject = child.transform.gameObject;
-				this.setCup(int.Parse(numberObject.GetComponent<GUIText>().text.ToString()));
-				if (this.list.Contains(numberObject.GetComponent<GUIText>().text.ToString()))
+				this.setCup(int.Parse(numberObject.GetComponent<GUIText>().text));
+				if (this.list.Contains(numberObject.GetComponent<GUIText>().text))
 				{
 					this.playOnce = false;
 					this.GetComponent<GUITexture>().texture = this.normalImage;
@@ -199,9 +196,9 @@ public class Level_Selection_Script : MonoBehaviour
 			{
 				foreach (Transform child in base.transform)
 				{
-					if (child.transform.gameObject.name != "lock" && child.transform.gameObject.name != "trophy" && !child.gameObject.GetComponent<GUIText>().text.ToString().Equals(string.Empty))
+					if (child.transform.gameObject.name != "lock" && child.transform.gameObject.name != "trophy" && !child.gameObject.GetComponent<GUIText>().text.Equals(string.Empty))
 					{
-						StaticVariables.levelNo = int.Parse(child.gameObject.GetComponent<GUIText>().text.ToString());
+						StaticVariables.levelNo = int.Parse(child.gameObject.GetComponent<GUIText>().text);
 					}
 				}
 				if (!this.playOnce)

@@ -232,7 +232,7 @@ public class Select_Bike_ : MonoBehaviour
 		int childCount = base.transform.childCount;
 		for (int i = 0; i < childCount; i++)
 		{
-			print(string.Concat("For loop: ", base.transform.GetChild(i)));
+			print("For loop: " + base.transform.GetChild(i));
 		}
 	}
 	
