@@ -16,7 +16,7 @@ public class Level_Selection_Script : MonoBehaviour
 
 	public GameObject levelComp;
 
-	private bool playOnce;
+	private bool isLocked;
 
 	private ArrayList list;
 
@@ -160,20 +160,20 @@ public class Level_Selection_Script : MonoBehaviour
 				this.setCup(int.Parse(numberObject.GetComponent<GUIText>().text));
 				if (this.list.Contains(numberObject.GetComponent<GUIText>().text))
 				{
-					this.playOnce = false;
+					this.isLocked = false;
 					this.GetComponent<GUITexture>().texture = this.normalImage;
 				}
 				else
 				{
 					numberObject.GetComponent<GUIText>().text = string.Empty;
-					this.playOnce = true;
+					this.isLocked = true;
 					this.GetComponent<GUITexture>().texture = this.normalImage;
 				}
 			}
 			if (child.transform.gameObject.name == "lock")
 			{
 				lockObject = child.transform.gameObject;
-				if (this.playOnce)
+				if (this.isLocked)
 				{
 					lockObject.SetActive(true);
 				}
@@ -201,7 +201,7 @@ public class Level_Selection_Script : MonoBehaviour
 						StaticVariables.levelNo = int.Parse(child.gameObject.GetComponent<GUIText>().text);
 					}
 				}
-				if (!this.playOnce)
+				if (!this.isLocked)
 				{
 					this.startRace();
 				}
