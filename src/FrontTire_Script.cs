@@ -83,7 +83,7 @@ public class FrontTire_Script : MonoBehaviour {
 	private void saveLevelValue(){
 		string values = getLevel (Key);
 		string[] vals=values.Split(',');
-        System.Collections.ArrayList arrlist = new System.Collections.ArrayList();
+        ArrayList arrlist = new ArrayList();
 
 			for(int i=0;i<vals.Length;i++){
 			arrlist.Add(vals[i]);
