@@ -371,15 +371,14 @@ namespace UnityEngine
         /// each pair of colliders that starts to overlap (one a trigger, one under a rigidbody).</summary>
         static void Physics()
         {
-            List<Component> live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList();
-            foreach (Rigidbody2D body in live.OfType<Rigidbody2D>())
+            foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
                 body.transform.position += (Vector3)body.velocity * step;
-            List<Collider2D> colliders = live.OfType<Collider2D>().ToList();
+            Collider2D[] colliders = Object.FindObjectsOfType<Collider2D>();
             List<Rigidbody2D> bodies = colliders.Select(c => c.attachedRigidbody).ToList();
             var overlapping = new HashSet<(Collider2D, Collider2D)>();
-            for (int i = 0; i < colliders.Count; i++)
+            for (int i = 0; i < colliders.Length; i++)
             {
-                for (int j = i + 1; j < colliders.Count; j++)
+                for (int j = i + 1; j < colliders.Length; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
                     if (bodies[i] == bodies[j] || !(a.isTrigger || b.isTrigger) || !a.Overlaps(b)) continue;
